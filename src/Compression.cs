@@ -71,13 +71,13 @@ namespace Renromex.DotNetZip
                 // Disposing this decompressor also closes the caller's stream, because no
                 // leave-open option is passed, so the stream cannot be used after this call
                 // returns.
-                using (GZipStream compressor = new GZipStream(compressed, CompressionMode.Decompress))
+                using (GZipStream decompressor = new GZipStream(compressed, CompressionMode.Decompress))
                 {
                     int n;
                     // Read may return fewer bytes than asked before the end, so only n bytes are
                     // copied on each pass, and zero marks the end of the data. For 2500
                     // uncompressed bytes the reads give 1024, 1024, 452, then 0.
-                    while ((n = compressor.Read(working, 0, working.Length)) != 0)
+                    while ((n = decompressor.Read(working, 0, working.Length)) != 0)
                     {
                         workingMemoryStream.Write(working, 0, n);
                     }
@@ -141,10 +141,10 @@ namespace Renromex.DotNetZip
             using (MemoryStream workingMemoryStream = new MemoryStream())
             {
                 // As in the gzip version, disposing this decompressor closes the caller's stream.
-                using (DeflateStream compressor = new DeflateStream(compressed, CompressionMode.Decompress))
+                using (DeflateStream decompressor = new DeflateStream(compressed, CompressionMode.Decompress))
                 {
                     int n;
-                    while ((n = compressor.Read(working, 0, working.Length)) != 0)
+                    while ((n = decompressor.Read(working, 0, working.Length)) != 0)
                     {
                         workingMemoryStream.Write(working, 0, n);
                     }
@@ -206,10 +206,10 @@ namespace Renromex.DotNetZip
             using (MemoryStream workingMemoryStream = new MemoryStream())
             {
                 // As in the gzip version, disposing this decompressor closes the caller's stream.
-                using (ZlibStream compressor = new ZlibStream(compressed, CompressionMode.Decompress))
+                using (ZlibStream decompressor = new ZlibStream(compressed, CompressionMode.Decompress))
                 {
                     int n;
-                    while ((n = compressor.Read(working, 0, working.Length)) != 0)
+                    while ((n = decompressor.Read(working, 0, working.Length)) != 0)
                     {
                         workingMemoryStream.Write(working, 0, n);
                     }
